@@ -29,8 +29,10 @@ public class LoadCharacters : MonoBehaviour
 			obj.AddComponent<Renderer>();
 			characters.Add(obj);
 			if (good.ItemId == PlayerPrefs.GetString("CurrentPlayerName"))
-				Focus(characters.Count - 1);
+				focus = characters.Count - 1;
 		}
+		if (focus >= 0)
+			Focus(focus);
 		Purchased();
 	}
 
