@@ -43,8 +43,8 @@ public class ButtonMainLevel : MonoBehaviour
 	void OnBecameVisible()
 	{
 		if (scSelfRotate != null)
-			if (!isSpin)
-				scSelfRotate.enabled = false;
+			if (isSpin)
+				scSelfRotate.enabled = true;
 	}
 
 	void OnBecameInvisible()

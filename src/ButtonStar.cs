@@ -42,6 +42,7 @@ public class ButtonStar : HJ
 	void OnMouseDown()
 	{
 		AudioManager.Instance.PlaySound(auButton);
+		savedStarNo = PlayerPrefs.GetInt("SelectedStarNo");
 
 		if (savedStarNo == 0 || savedStarNo == star)
 		{
@@ -53,6 +54,7 @@ public class ButtonStar : HJ
 	void OnMouseUp()
 	{
 		AudioManager.Instance.PlaySound(auButton);
+		savedStarNo = PlayerPrefs.GetInt("SelectedStarNo");
 
 		 if (savedStarNo == 0) // star chua chon
 		  	PlayerPrefs.SetInt("SelectedStarNo", star);       

@@ -21,6 +21,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static bool loading;
+		static bool shown;
 		internal static double now;
 		static long frames;
 
@@ -29,14 +30,13 @@ namespace UnityEngine
 			loading = true;
 		}
 
-		/// <summary>Awakes and enables the active objects, which are then in view.</summary>
+		/// <summary>Awakes and enables the active objects, which come in view once the next frame is drawn.</summary>
 		public static void EndScene()
 		{
 			loading = false;
+			shown = false;
 			foreach (GameObject obj in objects.ToList())
 				obj.Activate();
-			foreach (Renderer renderer in Object.FindObjectsOfType<Renderer>())
-				Send(renderer.gameObject, "OnBecameVisible");
 		}
 
 		public static void DestroyScene()
@@ -57,7 +57,7 @@ namespace UnityEngine
 			return objects.FirstOrDefault(o => o.name == name);
 		}
 
-		/// <summary>One frame: Start where due, Update, the coroutines whose wait is over, LateUpdate.</summary>
+		/// <summary>One frame: Start where due, Update, the coroutines whose wait is over, LateUpdate, then the scene's first drawing.</summary>
 		public static void Step()
 		{
 			now = ++frames * (double)frameTime;
@@ -74,6 +74,12 @@ namespace UnityEngine
 				routine.Advance();
 			foreach (Component c in Live().Where(c => c.started))
 				Send(c, "LateUpdate");
+			if (!shown)
+			{
+				shown = true;
+				foreach (Renderer renderer in Object.FindObjectsOfType<Renderer>())
+					Send(renderer.gameObject, "OnBecameVisible");
+			}
 		}
 
 		static List<Component> Live()

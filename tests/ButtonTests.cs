@@ -85,6 +85,10 @@ public class ButtonTests : MenuTest
 		Run("wait 0.2");
 		Assert.Equal(100, Get<SelfRotate>("Star2").speed);
 		Assert.False(SparkOn);
+
+		Run("down Star3", "up Star3");
+		Assert.False(SparkOn);
+		Assert.Equal(2, PlayerPrefs.GetInt("SelectedStarNo"));
 	}
 
 	[Fact]

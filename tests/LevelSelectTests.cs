@@ -26,6 +26,8 @@ public class LevelSelectTests : MenuTest
 		Assert.Equal(new Color(0.1f, 0.1f, 0), Get<Renderer>("Level1-1").material.GetColor("_EmissionColor"));
 		Assert.Equal(grey, ColorOf("Level1-2"));
 		Assert.Equal(grey, Get<Renderer>("Level1-2").material.GetColor("_EmissionColor"));
+		Assert.True(Get<SelfRotate>("Level1-1").enabled);
+		Assert.False(Get<SelfRotate>("Level1-2").enabled);
 	}
 
 	[Fact]
