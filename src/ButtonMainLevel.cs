@@ -34,7 +34,7 @@ public class ButtonMainLevel : MonoBehaviour
 		gameObject.AddComponent<BoxCollider>();
 
 		scrCam = Camera.main.GetComponent<CameraTouchMoveUpDown>();
-		textLevel = transform.GetChild(0).transform.GetComponentInChildren<Text>();
+		textLevel = transform.GetChild(0).GetComponentInChildren<Text>();
 
 		scSelfRotate = GetComponent<SelfRotate>();
 		scSelfRotate.enabled = false;

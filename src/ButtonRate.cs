@@ -21,10 +21,7 @@ public class ButtonRate : HJButton
 
     void Rate()
     {
-        string url = string.Empty;
-        
-        url = string.Format("market://details?id=com.zalmenix.wmfree");
-        Application.OpenURL(url);
+        Application.OpenURL("market://details?id=com.zalmenix.wmfree");
 
         // GetInt gives 0 when the key is unset, so this branch can run only once.
         if (PlayerPrefs.GetInt("RateDone") == 0) 
