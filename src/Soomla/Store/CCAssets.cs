@@ -104,11 +104,10 @@ namespace Soomla.Store
 		public const string CC_CURRENCY_ITEM_ID = "currency_cc";
 
         /// <summary>
-        /// The item id is the literal currency_cc, which must stay equal to CC_CURRENCY_ITEM_ID.
         /// These initializers use only constants, so the textual order of the static fields doesn't
         /// matter.
         /// </summary>
-        public static VirtualCurrency CC_CURRENCY = new VirtualCurrency("Coin", "", "currency_cc");
+        public static VirtualCurrency CC_CURRENCY = new VirtualCurrency("Coin", "", CC_CURRENCY_ITEM_ID);
 		/// <summary>
 		/// Arguments are name, description, item id, coins granted per purchase, currency item id,
 		/// and a market purchase with its product id and price.
@@ -116,9 +115,9 @@ namespace Soomla.Store
 		public static VirtualCurrencyPack COIN1_PACK = new VirtualCurrencyPack(
 					"20 coins", 
 					"A pack of 20 coins",
-					"wmfree_coin1_pack",
+					COIN1_PACK_PRODUCT_ID,
 					20, 
-					"currency_cc",
+					CC_CURRENCY_ITEM_ID,
 					new PurchaseWithMarket(COIN1_PACK_PRODUCT_ID, 1.99));
 
 		/// <summary>
@@ -127,9 +126,9 @@ namespace Soomla.Store
 		public static VirtualCurrencyPack COIN2_PACK = new VirtualCurrencyPack(
 					"50 coins", 
 					"A pack of 50 coins",
-					"wmfree_coin2_pack",
+					COIN2_PACK_PRODUCT_ID,
 					50, 
-					"currency_cc",
+					CC_CURRENCY_ITEM_ID,
 					new PurchaseWithMarket(COIN2_PACK_PRODUCT_ID, 4.99));
 
 		/// <summary>
@@ -138,9 +137,9 @@ namespace Soomla.Store
 		public static VirtualCurrencyPack COIN3_PACK = new VirtualCurrencyPack(
 					"110 coins", 
 					"A pack of 110 coins",
-					"wmfree_coin3_pack",
+					COIN3_PACK_PRODUCT_ID,
 					110, 
-					"currency_cc",
+					CC_CURRENCY_ITEM_ID,
 					new PurchaseWithMarket(COIN3_PACK_PRODUCT_ID, 9.99));
 
 		/// <summary>
@@ -149,9 +148,9 @@ namespace Soomla.Store
 		public static VirtualCurrencyPack COIN4_PACK = new VirtualCurrencyPack(
 					"240 coins", 
 					"A pack of 240 coins",
-					"wmfree_coin4_pack",
+					COIN4_PACK_PRODUCT_ID,
 					240, 
-					"currency_cc",
+					CC_CURRENCY_ITEM_ID,
 					new PurchaseWithMarket(COIN4_PACK_PRODUCT_ID, 19.99));
 
 		/// <summary>
@@ -161,9 +160,9 @@ namespace Soomla.Store
 		public static VirtualCurrencyPack COIN5_PACK = new VirtualCurrencyPack(
 					"420 coins", 
 					"A pack of 420 coins",
-					"wmfree_coin5_pack",
+					COIN5_PACK_PRODUCT_ID,
 					420, 
-					"currency_cc",
+					CC_CURRENCY_ITEM_ID,
 					new PurchaseWithMarket(COIN5_PACK_PRODUCT_ID, 29.99));
 	    
 		/// <summary>
@@ -195,31 +194,30 @@ namespace Soomla.Store
 		public const string PRODUCT_ID_CHARACTER_GIRL_YOGA = "girlyoga";
 
 		/// <summary>
-		/// These constructors repeat the ids as literals rather than using the constants above, so
-		/// edit both together. Boy 1 costs 0 coins and is the only free character.
+		/// Boy 1 costs 0 coins and is the only free character.
 		/// </summary>
-		public static VirtualGood CHARACTER_BOY_1 = new LifetimeVG("boy 1", "boy 1", "boy1", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 0));
-		public static VirtualGood CHARACTER_BOY_2 = new LifetimeVG("boy 2", "boy 2", "boy2", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
-		public static VirtualGood CHARACTER_BOY_3 = new LifetimeVG("boy 3", "boy 3", "boy3", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
+		public static VirtualGood CHARACTER_BOY_1 = new LifetimeVG("boy 1", "boy 1", PRODUCT_ID_CHARACTER_BOY_1, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 0));
+		public static VirtualGood CHARACTER_BOY_2 = new LifetimeVG("boy 2", "boy 2", PRODUCT_ID_CHARACTER_BOY_2, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
+		public static VirtualGood CHARACTER_BOY_3 = new LifetimeVG("boy 3", "boy 3", PRODUCT_ID_CHARACTER_BOY_3, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
 		/// <summary>
 		/// After the free first one, boy prices go 20, 20, 30, 40, 50 coins.
 		/// </summary>
-		public static VirtualGood CHARACTER_BOY_STUDY = new LifetimeVG("boyStudy", "boyStudy", "boystudy", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 30));
-		public static VirtualGood CHARACTER_BOY_MOHICAN = new LifetimeVG("boyMohican", "boyMohican", "boymohican", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 40));
-		public static VirtualGood CHARACTER_BOY_FASHION = new LifetimeVG("boyFashion", "boyFashion", "boyfashion", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 50));
+		public static VirtualGood CHARACTER_BOY_STUDY = new LifetimeVG("boyStudy", "boyStudy", PRODUCT_ID_CHARACTER_BOY_STUDY, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 30));
+		public static VirtualGood CHARACTER_BOY_MOHICAN = new LifetimeVG("boyMohican", "boyMohican", PRODUCT_ID_CHARACTER_BOY_MOHICAN, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 40));
+		public static VirtualGood CHARACTER_BOY_FASHION = new LifetimeVG("boyFashion", "boyFashion", PRODUCT_ID_CHARACTER_BOY_FASHION, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 50));
 		
 		/// <summary>
 		/// Girl prices go 20, 20, 20, 30, 40, 50 coins, so girl 1 is not free like boy 1.
 		/// </summary>
-		public static VirtualGood CHARACTER_GIRL_1 = new LifetimeVG("girl 1", "girl 1", "girl1", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
-		public static VirtualGood CHARACTER_GIRL_2 = new LifetimeVG("girl 2", "girl 2", "girl2", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
-		public static VirtualGood CHARACTER_GIRL_3 = new LifetimeVG("girl 3", "girl 3", "girl3", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
-		public static VirtualGood CHARACTER_GIRL_TEACHER = new LifetimeVG("girlTeacher", "girlTeacher", "girlteacher", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 30));
-		public static VirtualGood CHARACTER_GIRL_GOVERNMENT = new LifetimeVG("girlGovernment", "girlGovernment", "girlgovernment", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 40));
+		public static VirtualGood CHARACTER_GIRL_1 = new LifetimeVG("girl 1", "girl 1", PRODUCT_ID_CHARACTER_GIRL_1, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
+		public static VirtualGood CHARACTER_GIRL_2 = new LifetimeVG("girl 2", "girl 2", PRODUCT_ID_CHARACTER_GIRL_2, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
+		public static VirtualGood CHARACTER_GIRL_3 = new LifetimeVG("girl 3", "girl 3", PRODUCT_ID_CHARACTER_GIRL_3, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 20));
+		public static VirtualGood CHARACTER_GIRL_TEACHER = new LifetimeVG("girlTeacher", "girlTeacher", PRODUCT_ID_CHARACTER_GIRL_TEACHER, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 30));
+		public static VirtualGood CHARACTER_GIRL_GOVERNMENT = new LifetimeVG("girlGovernment", "girlGovernment", PRODUCT_ID_CHARACTER_GIRL_GOVERNMENT, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 40));
 		/// <summary>
 		/// girlYoga at 50 coins ties with boyFashion as the dearest coin-priced character.
 		/// </summary>
-		public static VirtualGood CHARACTER_GIRL_YOGA = new LifetimeVG("girlYoga", "girlYoga", "girlyoga", new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 50));
+		public static VirtualGood CHARACTER_GIRL_YOGA = new LifetimeVG("girlYoga", "girlYoga", PRODUCT_ID_CHARACTER_GIRL_YOGA, new PurchaseWithVirtualItem(CC_CURRENCY_ITEM_ID, 50));
 		
 		/// <summary>
 		/// purchasetype: price
